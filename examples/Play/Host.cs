@@ -13,6 +13,7 @@ public static class Host
         Loop.Reset();
         Scenes.Register();
         Application.LoadLevel("intro");
+        // The scene is built at the end of the first frame and starts in the second.
         Loop.Frame();
         Loop.Frame();
     }
