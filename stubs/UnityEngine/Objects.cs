@@ -208,8 +208,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return children.Count; } }
-
         public Transform GetChild(int index) { return children[index]; }
 
         // A direct child by name, inactive ones too; a path walks down from here.
