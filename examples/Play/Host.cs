@@ -66,9 +66,9 @@ public static class Host
         for (int r = 1; board != null && board.transform.Find("a_" + r + "_1") != null; r++)
         {
             List<string> row = new List<string>();
-            for (int c = 1; board.transform.Find("a_" + r + "_" + c) != null; c++)
+            Transform tile;
+            for (int c = 1; (tile = board.transform.Find("a_" + r + "_" + c)) != null; c++)
             {
-                Transform tile = board.transform.Find("a_" + r + "_" + c);
                 Sprite s = tile.GetComponent<SpriteRenderer>().sprite;
                 row.Add((s == null ? "." : s.name) + (tile.GetChild(0).gameObject.activeSelf ? "*" : ""));
             }

@@ -239,7 +239,7 @@ namespace UnityEngine
                 return;
             }
             foreach (GameObject g in roots.ToArray())
-                if (!g.keep) { roots.Remove(g); Kill(g); }
+                if (!g.keep) Remove(g);
             hover = lastHover = pressed = null;
             Application.loadedLevelName = name;
             builders[name]();
