@@ -80,6 +80,7 @@ public class click_icon : MonoBehaviour {
                 // The help tutorial always plays level 1 of level5x5; kt_help stays set until a
                 // level button clears it.
                 select_capdo.level = "1";
+                select_capdo.level_name = "5x5";
                 kt_help = true;
                 GameObject nhacnen1 = GameObject.Find("nhacnen");
                 // Keeps the background music playing across the scene load.
@@ -133,6 +134,7 @@ public class click_icon : MonoBehaviour {
                 // 2.
                 if (Application.loadedLevelName == "level5x5" && kt_help == true && click_level.level==1)
                 {
+                    Destroy(GameObject.Find("nhacnen"));
                     Application.LoadLevel("intro");
                 }else if (click_level.level >= 200)
                 {

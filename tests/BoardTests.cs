@@ -114,5 +114,17 @@ public class BoardTests : Play
         Assert.Equal("help_complete", Find("hoanthanh/complete").GetComponent<SpriteRenderer>().sprite.name);
         Do("click hoanthanh/next_level", "wait 0.5");
         Assert.Equal("intro", Application.loadedLevelName);
+        Assert.Single(Loop.Roots(), g => g.name == "nhacnen");
+    }
+
+    [Fact]
+    public void HowToPlaySelectLevelPanelLoadsThatLevelOf5x5()
+    {
+        // As at a fresh start, where no board size has been picked yet.
+        select_capdo.level_name = null;
+        Do("click menu/help", "wait 1", "click thanhdk/option_level", "wait 0.5", "click option/selectlevel", "wait 0.5");
+        Do("click chon_level/Canvas/1/3", "wait 1");
+        Assert.Equal("level5x5", Application.loadedLevelName);
+        Assert.Equal("Level 3", Find("text_level").GetComponent<Text>().text);
     }
 }
