@@ -66,14 +66,7 @@ public static class Scenes
         // Credits: two pages paged by next_back2.
         Icon("return", credit, menu);
         for (int p = 1; p <= 2; p++) Obj(p.ToString(), credit).tag = "credit";
-        next_back2 next = Nut("next", credit).AddComponent<next_back2>(), previous = Nut("previous", credit).AddComponent<next_back2>();
-        foreach (next_back2 pager in new[] { next, previous })
-        {
-            pager.gameObject.AddComponent<Animator>();
-            pager.tag_name = "credit";
-            pager.count_max = 2;
-            pager.doi = (pager == next ? previous : next).gameObject;
-        }
+        Pagers<next_back2>(credit, (pager, doi) => { pager.tag_name = "credit"; pager.count_max = 2; pager.doi = doi; });
     }
 
     static void Level(string size)
@@ -163,14 +156,7 @@ public static class Scenes
         GameObject canvas = Obj("Canvas", chon_level);
         LevelPages(canvas, 2, "trang", option);
         foreach (Transform page in canvas.transform) Icon("return_selcect_level", page.gameObject, option);
-        next_back1 next = Nut("next", chon_level).AddComponent<next_back1>(), previous = Nut("previous", chon_level).AddComponent<next_back1>();
-        foreach (next_back1 pager in new[] { next, previous })
-        {
-            pager.gameObject.AddComponent<Animator>();
-            pager.tag_name = "trang";
-            pager.count_max = 2;
-            pager.doi = (pager == next ? previous : next).gameObject;
-        }
+        Pagers<next_back1>(chon_level, (pager, doi) => { pager.tag_name = "trang"; pager.count_max = 2; pager.doi = doi; });
         Icon("select_level", chon_level, thanhdk).on_collider = thanhdk;
 
         Icon("next_level", hoanthanh, het_level);
@@ -213,6 +199,18 @@ public static class Scenes
             page.tag = tag;
             page.AddComponent<BoxCollider2D>();
             for (int i = 1; i <= 20; i++) Nut(((p - 1) * 20 + i).ToString(), page).AddComponent<click_level>().option = option;
+        }
+    }
+
+    // The next and previous buttons of a pager class; set gives each its fields and its partner,
+    // the other button.
+    static void Pagers<T>(GameObject parent, System.Action<T, GameObject> set) where T : Component, new()
+    {
+        T next = Nut("next", parent).AddComponent<T>(), previous = Nut("previous", parent).AddComponent<T>();
+        foreach (T pager in new[] { next, previous })
+        {
+            pager.gameObject.AddComponent<Animator>();
+            set(pager, (pager == next ? previous : next).gameObject);
         }
     }
 
