@@ -283,7 +283,7 @@ public class click_cuc : MonoBehaviour
 												}
 										}
 								}
-						} else if (175 < eular && eular < 185) {
+						} else if (175 < eular && eular < 185 || -185 < eular && eular < -175) {
 								foreach (var x in list_xet_hang_phai) {
 										if (b.name == x.name) {
 												kt_enable = true;
@@ -741,7 +741,7 @@ public class click_cuc : MonoBehaviour
 								j++;
 						} while (list_xet_hang_cheo_phaiduoi [j - 1].name != (string)cuc_finish.name);
 				}
-		if (175 < eular && eular < 185) {
+		if (175 < eular && eular < 185 || -185 < eular && eular < -175) {
 						// This mirrors the horizontal case, with the scissor at x = −7.
 						GameObject z = (GameObject)Instantiate (keo.gameObject, new Vector3 (-7, cuc_start.transform.position.y, 0), transform.rotation); 
 						z.transform.Rotate (0, 0, eular);

@@ -111,6 +111,9 @@ public class click_icon : MonoBehaviour {
                     {
                         foreach (Transform child in seclect.transform)
                         {
+                            if(child.name=="next" || child.name=="return"||child.name=="previous")
+                                child.GetComponent<BoxCollider2D>().size = new Vector2(0f, 0f);
+                            else
                             child.gameObject.GetComponent<Collider2D>().enabled = false;
                         }
                         GameObject[] capdo = GameObject.FindGameObjectsWithTag("capdo");

@@ -32,11 +32,13 @@ public class click_nextback : MonoBehaviour {
         {
             count--;
         }
-        // Clamps to 1 to 1 through count_max; at either end only the button that was pressed is
-        // faded and disabled, so both ends need their own checks.
+        // Clamps to 1 through count_max; at either end the pressed button is faded and disabled
+        // and the other one is given back.
         if (count <= 1)
         {
             count = 1;
+            iTween.FadeTo(next.gameObject, 1f, 0f);
+            next.GetComponent<Collider2D>().enabled = true;
             if (name == "back")
             {
                 iTween.FadeTo(gameObject, 0.5f, 0f);
@@ -53,6 +55,8 @@ public class click_nextback : MonoBehaviour {
         else if (count >= count_max)
         {
             count = count_max;
+            iTween.FadeTo(back.gameObject, 1f, 0f);
+            back.GetComponent<Collider2D>().enabled = true;
             if (name == "next")
             {
                 iTween.FadeTo(gameObject, 0.5f, 0f);

@@ -91,9 +91,29 @@ public class MenuTests : Play
         Do("click HighScore/close", "wait 0.5");
         Assert.True(!Shown("HighScore") && Clickable("menu"));
 
-        Open("5x5", 2);
-        Do("click thanhdk/high_score", "wait 0.5");
+        // A high_score button beside the intro's level pages, as its intro branch expects.
+        GameObject panel = Find("menu/highscore").GetComponent<click_icon>().on;
+        Do("click menu/play", "wait 0.5", "click kichthuoc/nut/5x5_1", "wait 0.5");
+        GameObject nut = new GameObject("high_score");
+        nut.transform.parent = new GameObject("bar").transform;
+        nut.AddComponent<BoxCollider2D>();
+        click_icon icon = nut.AddComponent<click_icon>();
+        icon.on = panel;
+        icon.seclect = Find("capdo");
+        BoxCollider2D next = Find("capdo/next").GetComponent<BoxCollider2D>();
+        Do("click bar/high_score", "wait 0.5");
+        Assert.True(Shown("HighScore") && !Shown("bar"));
+        Do("click HighScore/close", "wait 0.5");
+        Assert.True(!Shown("HighScore") && next.enabled && next.size.x > 0);
+
+        Do("click capdo/1/2", "wait 1", "click thanhdk/high_score", "wait 0.5");
         Assert.True(Shown("HighScore") && !Clickable("thanhdk"));
+        // With two pages, each end gives the other button back.
+        foreach (string pager in new[] { "next", "back" }) Find("HighScore/" + pager).GetComponent<click_nextback>().count_max = 2;
+        Do("click HighScore/next");
+        Assert.True(Shown("HighScore/bang/2") && !Dimmed("HighScore/back"));
+        Do("click HighScore/back");
+        Assert.True(Shown("HighScore/bang/1") && !Dimmed("HighScore/next"));
         Do("click HighScore/close", "wait 0.5");
         Assert.True(!Shown("HighScore") && Clickable("thanhdk"));
     }
