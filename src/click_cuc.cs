@@ -128,7 +128,7 @@ public class click_cuc : MonoBehaviour
 		{
 				foreach (GameObject x in list_enable) {
 						if (cuc_start != null) {
-								if (x.name != (string)cuc_start.name) {
+								if (x.name != cuc_start.name) {
 										x.transform.GetChild (0).gameObject.SetActive (false);
 								}
 						}
@@ -158,7 +158,7 @@ public class click_cuc : MonoBehaviour
 										} else
 										if (cuc_start.name == name) {
 												foreach (GameObject x in list_enable) {
-														if (x.name != (string)cuc_start.name) {
+														if (x.name != cuc_start.name) {
 																x.transform.GetChild (0).gameObject.SetActive (false);
 														}
 												}
@@ -176,9 +176,6 @@ public class click_cuc : MonoBehaviour
 		/// </summary>
 		void check_sprite (GameObject a, GameObject b)
 		{
-				float p = a.transform.position.x - b.transform.position.x;
-				float q = a.transform.position.y - b.transform.position.y;
-			
 				Vector3 theDif = a.transform.position - b.transform.position;
 				float eular = Mathf.Atan2 (theDif.y, theDif.x) * Mathf.Rad2Deg;
 			
@@ -203,14 +200,14 @@ public class click_cuc : MonoBehaviour
 
 
 														q1++;
-												} while (list_xet_hang_trai [q1].name != (string)name); 
+												} while (list_xet_hang_trai [q1].name != name); 
 												// This turns off indicators from the far end back to
 												// the hovered tile. Moving the cursor back toward
 												// the start then shortens the lit run instead of
 												// leaving tiles lit past it.
 												var m = list_xet_hang_trai.Count - 1;
 												if (m > 0) {
-														while (list_xet_hang_trai [m].name != (string)name) {
+														while (list_xet_hang_trai [m].name != name) {
 																list_xet_hang_trai [m].transform.GetChild (0).gameObject.SetActive (false);
 																m--;
 														}
@@ -229,10 +226,10 @@ public class click_cuc : MonoBehaviour
 
 
 														q1++;
-												} while (list_xet_hang_cheo_traiduoi [q1].name != (string)name); 
+												} while (list_xet_hang_cheo_traiduoi [q1].name != name); 
 												var m = list_xet_hang_cheo_traiduoi.Count - 1;
 												if (m > 0) {
-														while (list_xet_hang_cheo_traiduoi [m].name != (string)name) {
+														while (list_xet_hang_cheo_traiduoi [m].name != name) {
 																list_xet_hang_cheo_traiduoi [m].transform.GetChild (0).gameObject.SetActive (false);
 																m--;
 														}
@@ -251,10 +248,10 @@ public class click_cuc : MonoBehaviour
 
 
 														q1++;
-												} while (list_xet_hang_duoi [q1].name != (string)name); 
+												} while (list_xet_hang_duoi [q1].name != name); 
 												var m = list_xet_hang_duoi.Count - 1;
 												if (m > 0) {
-														while (list_xet_hang_duoi [m].name != (string)name) {
+														while (list_xet_hang_duoi [m].name != name) {
 																list_xet_hang_duoi [m].transform.GetChild (0).gameObject.SetActive (false);
 																m--;
 														}
@@ -273,10 +270,10 @@ public class click_cuc : MonoBehaviour
 
 
 														q1++;
-												} while (list_xet_hang_cheo_phaiduoi [q1].name != (string)name); 
+												} while (list_xet_hang_cheo_phaiduoi [q1].name != name); 
 												var m = list_xet_hang_cheo_phaiduoi.Count - 1;
 												if (m > 0) {
-														while (list_xet_hang_cheo_phaiduoi [m].name != (string)name) {
+														while (list_xet_hang_cheo_phaiduoi [m].name != name) {
 																list_xet_hang_cheo_phaiduoi [m].transform.GetChild (0).gameObject.SetActive (false);
 																m--;
 														}
@@ -295,10 +292,10 @@ public class click_cuc : MonoBehaviour
 
 
 														q1++;
-												} while (list_xet_hang_phai [q1].name != (string)name); 
+												} while (list_xet_hang_phai [q1].name != name); 
 												var m = list_xet_hang_phai.Count - 1;
 												if (m > 0) {
-														while (list_xet_hang_phai [m].name != (string)name) {
+														while (list_xet_hang_phai [m].name != name) {
 																list_xet_hang_phai [m].transform.GetChild (0).gameObject.SetActive (false);
 																m--;
 														}
@@ -317,10 +314,10 @@ public class click_cuc : MonoBehaviour
 
 
 														q1++;
-												} while (list_xet_hang_cheo_phaitren [q1].name != (string)name); 
+												} while (list_xet_hang_cheo_phaitren [q1].name != name); 
 												var m = list_xet_hang_cheo_phaitren.Count - 1;
 												if (m > 0) {
-														while (list_xet_hang_cheo_phaitren [m].name != (string)name) {
+														while (list_xet_hang_cheo_phaitren [m].name != name) {
 																list_xet_hang_cheo_phaitren [m].transform.GetChild (0).gameObject.SetActive (false);
 																m--;
 														}
@@ -338,10 +335,10 @@ public class click_cuc : MonoBehaviour
 														}
                                                         
 														q1++;
-												} while (list_xet_hang_tren [q1].name != (string)name); 
+												} while (list_xet_hang_tren [q1].name != name); 
 												var m = list_xet_hang_tren.Count - 1;
 												if (m > 0) {
-														while (list_xet_hang_tren [m].name != (string)name) {
+														while (list_xet_hang_tren [m].name != name) {
 																list_xet_hang_tren [m].transform.GetChild (0).gameObject.SetActive (false);
 																m--;
 														}
@@ -360,10 +357,10 @@ public class click_cuc : MonoBehaviour
 
 
 														q1++;
-												} while (list_xet_hang_cheo_traitren [q1].name != (string)name); 
+												} while (list_xet_hang_cheo_traitren [q1].name != name); 
 												var m = list_xet_hang_cheo_traitren.Count - 1;
 												if (m > 0) {
-														while (list_xet_hang_cheo_traitren [m].name != (string)name) {
+														while (list_xet_hang_cheo_traitren [m].name != name) {
 																list_xet_hang_cheo_traitren [m].transform.GetChild (0).gameObject.SetActive (false);
 																m--;
 														}
@@ -375,7 +372,7 @@ public class click_cuc : MonoBehaviour
 								// preview is removed.
 								kt_enable = false;
 								foreach (var x1 in list_enable) {	
-										if (x1.name != (string)cuc_start.name) {
+										if (x1.name != cuc_start.name) {
 												x1.transform.GetChild (0).gameObject.SetActive (false);
 										}
 								}
@@ -383,7 +380,7 @@ public class click_cuc : MonoBehaviour
 				} else {
 						kt_enable = false;
 						foreach (var x in list_enable) {
-								if (x.name != (string)cuc_start.name) {
+								if (x.name != cuc_start.name) {
 										x.transform.GetChild (0).gameObject.SetActive (false);
 								}
 						}
@@ -632,9 +629,6 @@ public class click_cuc : MonoBehaviour
 		/// </summary>
 		void CalculateAngle (GameObject a, GameObject b)
 		{
-				float p = b.transform.position.x - a.transform.position.x;
-				float q = b.transform.position.y - a.transform.position.y;
-			
 				Vector3 theDif = b.transform.position - a.transform.position;
 				float eular = Mathf.Atan2 (theDif.y, theDif.x) * Mathf.Rad2Deg;
 
@@ -662,7 +656,7 @@ public class click_cuc : MonoBehaviour
 
 								transform.parent.parent.Find ("nen_bong").transform.FindChild (list_xet_hang_trai [j].name).gameObject.GetComponent <SpriteRenderer> ().sprite = null;
 								j++;
-						} while (list_xet_hang_trai [j - 1].name != (string)cuc_finish.name);
+						} while (list_xet_hang_trai [j - 1].name != cuc_finish.name);
 				} 
 
 		if (40 < eular && eular < 50) {
@@ -689,7 +683,7 @@ public class click_cuc : MonoBehaviour
 
 								transform.parent.parent.Find ("nen_bong").transform.FindChild (list_xet_hang_cheo_traiduoi [j].name).gameObject.GetComponent <SpriteRenderer> ().sprite = null;
 								j++;
-						} while (list_xet_hang_cheo_traiduoi [j - 1].name != (string)cuc_finish.name);
+						} while (list_xet_hang_cheo_traiduoi [j - 1].name != cuc_finish.name);
 				}
 		if (85 < eular && eular < 95) {
 						// A vertical cut puts the scissor at y = 8 in the start tile's column.
@@ -713,7 +707,7 @@ public class click_cuc : MonoBehaviour
 
 								transform.parent.parent.Find ("nen_bong").transform.FindChild (list_xet_hang_duoi [j].name).gameObject.GetComponent <SpriteRenderer> ().sprite = null;
 								j++;
-						} while (list_xet_hang_duoi [j - 1].name != (string)cuc_finish.name);
+						} while (list_xet_hang_duoi [j - 1].name != cuc_finish.name);
 				}
 		if (130 < eular && eular < 140) {
 						// This is the x value at y = 7 on the same line: x = sx + dx·(7 − sy)/dy.
@@ -739,7 +733,7 @@ public class click_cuc : MonoBehaviour
 
 								transform.parent.parent.Find ("nen_bong").transform.FindChild (list_xet_hang_cheo_phaiduoi [j].name).gameObject.GetComponent <SpriteRenderer> ().sprite = null;
 								j++;
-						} while (list_xet_hang_cheo_phaiduoi [j - 1].name != (string)cuc_finish.name);
+						} while (list_xet_hang_cheo_phaiduoi [j - 1].name != cuc_finish.name);
 				}
 		if (175 < eular && eular < 185 || -185 < eular && eular < -175) {
 						// This mirrors the horizontal case, with the scissor at x = −7.
@@ -768,7 +762,7 @@ public class click_cuc : MonoBehaviour
 
 								transform.parent.parent.Find ("nen_bong").transform.FindChild (list_xet_hang_phai [j].name).gameObject.GetComponent <SpriteRenderer> ().sprite = null;
 								j++;
-						} while (list_xet_hang_phai [j - 1].name != (string)cuc_finish.name);
+						} while (list_xet_hang_phai [j - 1].name != cuc_finish.name);
 				}
 		if (-140 < eular && eular < -130) {
 						// This is the y value at x = −6: y = sy + dy·(−6 − sx)/dx. For a start at
@@ -794,7 +788,7 @@ public class click_cuc : MonoBehaviour
 
 								transform.parent.parent.Find ("nen_bong").transform.FindChild (list_xet_hang_cheo_phaitren [j].name).gameObject.GetComponent <SpriteRenderer> ().sprite = null;
 								j++;
-						} while (list_xet_hang_cheo_phaitren [j - 1].name != (string)cuc_finish.name);
+						} while (list_xet_hang_cheo_phaitren [j - 1].name != cuc_finish.name);
 				}
 		if (-95 < eular && eular < -85) {
 						// This mirrors the vertical case, with the scissor at y = −8.
@@ -819,7 +813,7 @@ public class click_cuc : MonoBehaviour
 
 								transform.parent.parent.Find ("nen_bong").transform.FindChild (list_xet_hang_tren [j].name).GetComponent <SpriteRenderer> ().sprite = null;
 								j++;
-						} while (list_xet_hang_tren [j - 1].name != (string)cuc_finish.name);
+						} while (list_xet_hang_tren [j - 1].name != cuc_finish.name);
 				}
 		if (-50 < eular && eular < -40) {
 						// This uses the same x = 6 intercept as the 40°–50° case. For a start at
@@ -846,7 +840,7 @@ public class click_cuc : MonoBehaviour
 
 								transform.parent.parent.Find ("nen_bong").transform.FindChild (list_xet_hang_cheo_traitren [j].name).gameObject.GetComponent <SpriteRenderer> ().sprite = null;
 								j++;
-						} while (list_xet_hang_cheo_traitren [j - 1].name != (string)cuc_finish.name);
+						} while (list_xet_hang_cheo_traitren [j - 1].name != cuc_finish.name);
 				}
 		}
 
