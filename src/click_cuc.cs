@@ -662,8 +662,8 @@ public class click_cuc : MonoBehaviour
 		if (40 < eular && eular < 50) {
 						// This is the y value at x = 6 on the line through the start along theDif:
 						// y = sy + dy·(6 − sx)/dx. For a start at (0, 0) with dif (1, 1), y = 6.
-						double x2 = (theDif.y * 6 - theDif.y * cuc_start.transform.position.x + theDif.x * cuc_start.transform.position.y) / theDif.x;
-						GameObject z = (GameObject)Instantiate (keo.gameObject, new Vector3 (6,  (float)x2, 0), transform.rotation);
+						double y = (theDif.y * 6 - theDif.y * cuc_start.transform.position.x + theDif.x * cuc_start.transform.position.y) / theDif.x;
+						GameObject z = (GameObject)Instantiate (keo.gameObject, new Vector3 (6,  (float)y, 0), transform.rotation);
 						z.transform.Rotate (0, 0, eular);
 						int j = 0;
 						do {
@@ -767,8 +767,8 @@ public class click_cuc : MonoBehaviour
 		if (-140 < eular && eular < -130) {
 						// This is the y value at x = −6: y = sy + dy·(−6 − sx)/dx. For a start at
 						// (0, 0) with dif (−1, −1), y = −6.
-						double x = (theDif.y * -6 - theDif.y * cuc_start.transform.position.x + theDif.x * cuc_start.transform.position.y) / theDif.x;
-						GameObject z = (GameObject)Instantiate (keo.gameObject, new Vector3 (-6,  (float)x, 0), transform.rotation);
+						double y = (theDif.y * -6 - theDif.y * cuc_start.transform.position.x + theDif.x * cuc_start.transform.position.y) / theDif.x;
+						GameObject z = (GameObject)Instantiate (keo.gameObject, new Vector3 (-6,  (float)y, 0), transform.rotation);
 						z.transform.Rotate (0, 0, eular); 
 						int j = 0;
 						do {
@@ -818,8 +818,8 @@ public class click_cuc : MonoBehaviour
 		if (-50 < eular && eular < -40) {
 						// This uses the same x = 6 intercept as the 40°–50° case. For a start at
 						// (0, 0) with dif (1, −1), y = −6.
-						double x2 = (theDif.y * 6 - theDif.y * cuc_start.transform.position.x + theDif.x * cuc_start.transform.position.y) / theDif.x;
-						GameObject z = (GameObject)Instantiate (keo.gameObject, new Vector3 (6,  (float)x2, 0), transform.rotation);
+						double y = (theDif.y * 6 - theDif.y * cuc_start.transform.position.x + theDif.x * cuc_start.transform.position.y) / theDif.x;
+						GameObject z = (GameObject)Instantiate (keo.gameObject, new Vector3 (6,  (float)y, 0), transform.rotation);
 						z.transform.Rotate (0, 0, eular); 
 						int j = 0;
 						do {
@@ -907,13 +907,13 @@ public class click_cuc : MonoBehaviour
 				// Row indices decrease upward, so hang > 1 keeps the next row inside the grid.
 				if (hang > 1) {
 						hang--;
-						GameObject aduoi = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
-						if (aduoi.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || aduoi.GetComponent<SpriteRenderer> ().sprite == null) {
+						GameObject atren = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
+						if (atren.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || atren.GetComponent<SpriteRenderer> ().sprite == null) {
 								
                            
 
-								list_xet_hang_tren.Add (aduoi);
-								list_enable.Add (aduoi);
+								list_xet_hang_tren.Add (atren);
+								list_enable.Add (atren);
 								if (hang > 1) {
 										xet_hang_tren (hang, cot);
 								} else
@@ -935,10 +935,10 @@ public class click_cuc : MonoBehaviour
 
 				if (cot > 1) {
 						cot--;
-						GameObject aduoi = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
-						if (aduoi.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || aduoi.GetComponent<SpriteRenderer> ().sprite == null) {
-								list_xet_hang_trai.Add (aduoi);
-								list_enable.Add (aduoi);
+						GameObject atrai = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
+						if (atrai.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || atrai.GetComponent<SpriteRenderer> ().sprite == null) {
+								list_xet_hang_trai.Add (atrai);
+								list_enable.Add (atrai);
 								if (cot > 1) {
 										xet_hang_trai (hang, cot);
 								} else
@@ -979,11 +979,11 @@ public class click_cuc : MonoBehaviour
 				if (hang < mang_ovuong.sohang && cot < mang_ovuong.socot) {
 						hang++;
 						cot++;
-						GameObject aduoi = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
-						if (aduoi.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || aduoi.GetComponent<SpriteRenderer> ().sprite == null) {
+						GameObject aphaiduoi = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
+						if (aphaiduoi.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || aphaiduoi.GetComponent<SpriteRenderer> ().sprite == null) {
 				
-								list_xet_hang_cheo_phaiduoi.Add (aduoi);
-								list_enable.Add (aduoi);
+								list_xet_hang_cheo_phaiduoi.Add (aphaiduoi);
+								list_enable.Add (aphaiduoi);
 								if (hang < mang_ovuong.sohang && cot < mang_ovuong.socot) {
 										xet_hang_cheo_phaiduoi (hang, cot);
 								} else
@@ -1002,11 +1002,11 @@ public class click_cuc : MonoBehaviour
 				if (hang > 1 && cot < mang_ovuong.socot) {
 						hang--;
 						cot++;
-						GameObject aduoi = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
-						if (aduoi.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || aduoi.GetComponent<SpriteRenderer> ().sprite == null) {
+						GameObject aphaitren = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
+						if (aphaitren.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || aphaitren.GetComponent<SpriteRenderer> ().sprite == null) {
 								
-								list_xet_hang_cheo_phaitren.Add (aduoi);
-								list_enable.Add (aduoi);
+								list_xet_hang_cheo_phaitren.Add (aphaitren);
+								list_enable.Add (aphaitren);
 								if (hang > 1 && cot < mang_ovuong.socot) {
 										xet_hang_cheo_phaitren (hang, cot);
 								} else
@@ -1025,11 +1025,11 @@ public class click_cuc : MonoBehaviour
 				if (hang > 1 && cot > 1) {
 						hang--;
 						cot--;
-						GameObject aduoi = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
-						if (aduoi.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || aduoi.GetComponent<SpriteRenderer> ().sprite == null) {
+						GameObject atraitren = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
+						if (atraitren.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || atraitren.GetComponent<SpriteRenderer> ().sprite == null) {
 								
-								list_xet_hang_cheo_traitren.Add (aduoi);
-								list_enable.Add (aduoi);
+								list_xet_hang_cheo_traitren.Add (atraitren);
+								list_enable.Add (atraitren);
 								if (hang > 1 && cot > 1) {
 										xet_hang_cheo_traitren (hang, cot);
 								} else
@@ -1048,10 +1048,10 @@ public class click_cuc : MonoBehaviour
 				if (hang < mang_ovuong.sohang && cot > 1) {
 						hang++;
 						cot--;
-						GameObject aduoi = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
-						if (aduoi.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || aduoi.GetComponent<SpriteRenderer> ().sprite == null) {
-								list_xet_hang_cheo_traiduoi.Add (aduoi);
-								list_enable.Add (aduoi);
+						GameObject atraiduoi = (transform.parent.transform.FindChild ("a_" + hang + "_" + cot)).gameObject;
+						if (atraiduoi.GetComponent<SpriteRenderer> ().sprite == gameObject.GetComponent<SpriteRenderer> ().sprite || atraiduoi.GetComponent<SpriteRenderer> ().sprite == null) {
+								list_xet_hang_cheo_traiduoi.Add (atraiduoi);
+								list_enable.Add (atraiduoi);
 								if (hang < mang_ovuong.sohang && cot > 1) {
 										xet_hang_cheo_traiduoi (hang, cot);
 								} else
