@@ -35,7 +35,7 @@ public class Times : MonoBehaviour {
 			g=giay.ToString()+"'";
 		}
 		
-		gameObject.GetComponent<Text>().text=p.ToString()+":"+g.ToString();
+		gameObject.GetComponent<Text>().text=p+":"+g;
 	}
 	
 	// Update is called once per frame
@@ -66,7 +66,7 @@ public class Times : MonoBehaviour {
 				g=giay.ToString()+"'";
 			}
 			
-			gameObject.GetComponent<Text>().text=p.ToString()+":"+g.ToString();
+			gameObject.GetComponent<Text>().text=p+":"+g;
 			
 			
 			
