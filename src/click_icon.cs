@@ -310,8 +310,8 @@ public class click_icon : MonoBehaviour {
     void OnMouseDown()
     {
         StartCoroutine(chemtre());
-        GameObject abc = GameObject.Find("nhacnut");
+        GameObject nhac = GameObject.Find("nhacnut");
         // Throws if no object named "nhacnut" with an AudioSource is in the scene.
-        abc.gameObject.GetComponent<AudioSource>().Play();
+        nhac.gameObject.GetComponent<AudioSource>().Play();
     }
 }

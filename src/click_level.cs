@@ -35,8 +35,8 @@ public class click_level : MonoBehaviour {
     void OnMouseDown()
     {       
         click_icon.kt_help = false;
-        GameObject abc = GameObject.Find("nhacnut");
-        abc.gameObject.GetComponent<AudioSource>().Play();
+        GameObject nhac = GameObject.Find("nhacnut");
+        nhac.gameObject.GetComponent<AudioSource>().Play();
         // The button's name must be a plain integer, such as "12", or int.Parse throws.
         level = int.Parse(name);
         StartCoroutine(lv());

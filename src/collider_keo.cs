@@ -27,8 +27,8 @@ public class collider_keo : MonoBehaviour {
         // static.
         score += 100;
         Load_Score.diem = score;
-        GameObject collider = GameObject.Find("miengvai").transform.FindChild("mangcuc").gameObject;
-        collider.GetComponent<mang_ovuong>().kiemtra_quaban();
+        GameObject mangcuc = GameObject.Find("miengvai").transform.FindChild("mangcuc").gameObject;
+        mangcuc.GetComponent<mang_ovuong>().kiemtra_quaban();
     }
 
     // Update is called once per frame

@@ -13,7 +13,7 @@ public class face_book : MonoBehaviour {
 	void Update () {
 		
 	}
-    IEnumerator abc()
+    IEnumerator chemtre()
     {
         iTween.ScaleFrom(gameObject, new Vector3(0.5f, 0.5f, 0f), 0.2f);
         // Opens the page after the 0.2 s press animation so the tween is seen.
@@ -22,6 +22,6 @@ public class face_book : MonoBehaviour {
     }
     void OnMouseDown()
     {
-        StartCoroutine(abc());
+        StartCoroutine(chemtre());
     }
 }

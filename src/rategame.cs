@@ -11,7 +11,7 @@ public class rategame : MonoBehaviour {
 	void Update () {
 		
 	}
-	IEnumerator abc()
+	IEnumerator chemtre()
 	{
 		iTween.ScaleFrom(gameObject, new Vector3(0.5f,0.5f,0), 0.2f);
 		yield return new WaitForSeconds(0.2f);
@@ -22,7 +22,7 @@ public class rategame : MonoBehaviour {
 	}
 	void OnMouseDown ()
 	{
-		StartCoroutine(abc());
+		StartCoroutine(chemtre());
 		
 	}
 }
