@@ -90,8 +90,7 @@ public class write_load : MonoBehaviour {
 			xm.Load (sFileName);
 			
 		}
-		XmlNodeList xnl = null;
-		xnl = xm.GetElementsByTagName ("info");
+		XmlNodeList xnl = xm.GetElementsByTagName ("info");
 		foreach (XmlNode xn in xnl) {
 			// Each child element must exist; a missing one makes the indexer return null and
 			// InnerText throws.
